@@ -4,6 +4,50 @@ using System.Runtime.InteropServices;
 
 namespace Borland.Delphi
 {
+	/// <summary>
+	/// Base of the runtime's I/O errors. Its class reference RuntimeErrorClass is the parent of
+	/// DiskFullFactory and InvalidInputFactory, which inherit it as a nested type.
+	/// </summary>
+	[TUnitName("Borland.Delphi.System")]
+	public class ERuntimeError : Exception
+	{
+		[CLSCompliant(false)]
+		[ComVisible(false)]
+		public class RuntimeErrorClass : DelphiClass
+		{
+			public static ERuntimeError.RuntimeErrorClass di;
+			public RuntimeErrorClass() { FInstanceTypeHandle = typeof(ERuntimeError).TypeHandle; }
+			
+			static RuntimeErrorClass() {
+				di = new ERuntimeError.RuntimeErrorClass();
+				RuntimeHelpers.RunClassConstructor(typeof(ERuntimeError).TypeHandle);
+			}
+			
+			public virtual Object CreateInstance() {
+				Object e = new ERuntimeError();
+				return e;
+			}
+			public virtual Object CreateInstance(string message) {
+				Object e = new ERuntimeError(message);
+				return e;
+			}
+			public virtual Object CreateInstance(string message, Exception innerException) {
+				Object e = new ERuntimeError(message, innerException);
+				return e;
+			}
+		}
+		
+		static ERuntimeError() {
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+		}
+		public ERuntimeError() : base() {
+		}
+		public ERuntimeError(string message) : base(message) {
+		}
+		public ERuntimeError(string message, Exception innerException) : base(message, innerException) {
+		}
+	}
+	
 	[TUnitName("Borland.Delphi.System")]
 	public class EDiskFull : ERuntimeError
 	{
