@@ -206,10 +206,10 @@ namespace Borland.Delphi
 		/// Closed is the base value. The low two bits of the other modes mark input (1), output (2)
 		/// or both (3).
 		/// </summary>
-		private const ushort FileModeClosed = 0xD7B0;
-		private const ushort FileModeInput = 0xD7B1;
-		private const ushort FileModeOutput = 0xD7B2;
-		private const ushort FileModeInOut = 0xD7B3;
+		internal const ushort FileModeClosed = 0xD7B0;
+		internal const ushort FileModeInput = 0xD7B1;
+		internal const ushort FileModeOutput = 0xD7B2;
+		internal const ushort FileModeInOut = 0xD7B3;
 
         public int Open(Text t, ushort Mode) {
 		    int result = 0;

@@ -58,6 +58,7 @@ namespace Borland.Delphi
 		public ushort Mode;
 		public TextReader Reader;
 		public TextWriter Writer;
+		internal ITextDeviceFactory Factory;
 		
 		static Text() {
 			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
@@ -76,6 +77,45 @@ namespace Borland.Delphi.Units
 		
 		static System() {
 			AnsiEncoding = global::System.Text.Encoding.Default;
+		}
+		
+		/// <summary>
+		/// Names the file of t and gives t a closed text file device.
+		/// </summary>
+		public static void AssignFile(Text t, string FileName) {
+			t.Filename = FileName;
+			t.Mode = TextFileDevice.FileModeClosed;
+			t.Factory = (ITextDeviceFactory)TextFileDevice.TextFileDeviceFactory.Instance.CreateInstance();
+		}
+		
+		public static int Reset(Text t) {
+			return OpenText(t, TextFileDevice.FileModeInput);
+		}
+		
+		public static int Rewrite(Text t) {
+			return OpenText(t, TextFileDevice.FileModeOutput);
+		}
+		
+		public static int Append(Text t) {
+			return OpenText(t, TextFileDevice.FileModeInOut);
+		}
+		
+		/// <summary>
+		/// The device closes only the underlying stream, so the writer is flushed first.
+		/// </summary>
+		public static int CloseFile(Text t) {
+			if (t.Writer != null)
+				t.Writer.Flush();
+			return t.Factory.Close(t);
+		}
+		
+		/// <summary>
+		/// The device opens only a Text whose Mode already holds an open mode, so it is set here.
+		/// </summary>
+		private static int OpenText(Text t, ushort Mode) {
+			CloseFile(t);
+			t.Mode = Mode;
+			return t.Factory.Open(t, Mode);
 		}
 	}
 }
