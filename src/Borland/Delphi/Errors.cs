@@ -213,7 +213,7 @@ namespace Borland.Delphi
 
         public int Open(Text t, ushort Mode) {
 		    int result = 0;
-		    switch (t.Mode)
+		    switch (Mode)
 		    {
 			    case FileModeInput:
 			    case FileModeOutput:

@@ -109,12 +109,8 @@ namespace Borland.Delphi.Units
 			return t.Factory.Close(t);
 		}
 		
-		/// <summary>
-		/// The device opens only a Text whose Mode already holds an open mode, so it is set here.
-		/// </summary>
 		private static int OpenText(Text t, ushort Mode) {
 			CloseFile(t);
-			t.Mode = Mode;
 			return t.Factory.Open(t, Mode);
 		}
 	}
