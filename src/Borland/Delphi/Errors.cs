@@ -15,11 +15,11 @@ namespace Borland.Delphi
 		[ComVisible(false)]
 		public class RuntimeErrorClass : DelphiClass
 		{
-			public static ERuntimeError.RuntimeErrorClass di;
+			public static ERuntimeError.RuntimeErrorClass Instance;
 			public RuntimeErrorClass() { FInstanceTypeHandle = typeof(ERuntimeError).TypeHandle; }
 			
 			static RuntimeErrorClass() {
-				di = new ERuntimeError.RuntimeErrorClass();
+				Instance = new ERuntimeError.RuntimeErrorClass();
 				RuntimeHelpers.RunClassConstructor(typeof(ERuntimeError).TypeHandle);
 			}
 			
@@ -59,12 +59,12 @@ namespace Borland.Delphi
 		[ComVisible(false)]
 		public class DiskFullFactory : RuntimeErrorClass
 		{
-			public static EDiskFull.DiskFullFactory Instance;
+			public static new EDiskFull.DiskFullFactory Instance;
 			public DiskFullFactory() { 
                 FInstanceTypeHandle = typeof(EDiskFull).TypeHandle; 
-                // The parent class reference is RuntimeErrorClass.di, the same as for
+                // The parent class reference is RuntimeErrorClass.Instance, the same as for
                 // EInvalidInput.
-                FClassParent = RuntimeErrorClass.di;
+                FClassParent = RuntimeErrorClass.Instance;
 			}
 			
 			/// <summary>
@@ -116,10 +116,10 @@ namespace Borland.Delphi
 		[ComVisible(false)]
 		public class InvalidInputFactory : RuntimeErrorClass
 		{
-			public static EInvalidInput.InvalidInputFactory Instance;
+			public static new EInvalidInput.InvalidInputFactory Instance;
 			public InvalidInputFactory() { 
                 FInstanceTypeHandle = typeof(EInvalidInput).TypeHandle; 
-                FClassParent = RuntimeErrorClass.di;
+                FClassParent = RuntimeErrorClass.Instance;
 			}
 			
 			static InvalidInputFactory() {
