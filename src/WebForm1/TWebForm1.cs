@@ -28,8 +28,7 @@ namespace WebForm1
 			}
 			
 			public virtual Object CreateInstance() {
-				Object e = new TWebForm1();
-				return e;
+				return new TWebForm1();
 			}
 		}
 		

@@ -28,8 +28,7 @@ namespace WebForm2
 			}
 			
 			public virtual Object CreateInstance() {
-				Object e = new TWebForm2();
-				return e;
+				return new TWebForm2();
 			}
 		}
 		

@@ -24,16 +24,13 @@ namespace Borland.Delphi
 			}
 			
 			public virtual Object CreateInstance() {
-				Object e = new ERuntimeError();
-				return e;
+				return new ERuntimeError();
 			}
 			public virtual Object CreateInstance(string message) {
-				Object e = new ERuntimeError(message);
-				return e;
+				return new ERuntimeError(message);
 			}
 			public virtual Object CreateInstance(string message, Exception innerException) {
-				Object e = new ERuntimeError(message, innerException);
-				return e;
+				return new ERuntimeError(message, innerException);
 			}
 		}
 		
@@ -78,16 +75,13 @@ namespace Borland.Delphi
 			}
 			
 			public override Object CreateInstance() {
-				Object e = new EDiskFull();
-				return e;
+				return new EDiskFull();
 			}
 			public override Object CreateInstance(string message) {
-				Object e = new EDiskFull(message);
-				return e;
+				return new EDiskFull(message);
 			}
 			public override Object CreateInstance(string message, Exception innerException) {
-				Object e = new EDiskFull(message, innerException);
-				return e;
+				return new EDiskFull(message, innerException);
 			}
 		}
 		
@@ -128,16 +122,13 @@ namespace Borland.Delphi
 			}
 			
 			public override Object CreateInstance() {
-				Object e = new EInvalidInput();
-				return e;
+				return new EInvalidInput();
 			}
 			public override Object CreateInstance(string message) {
-				Object e = new EInvalidInput(message);
-				return e;
+				return new EInvalidInput(message);
 			}
 			public override Object CreateInstance(string message, Exception innerException) {
-				Object e = new EInvalidInput(message, innerException);
-				return e;
+				return new EInvalidInput(message, innerException);
 			}
 		}
 		
@@ -172,16 +163,13 @@ namespace Borland.Delphi
 			}
 			
 			public virtual Object CreateInstance() {
-				Object e = new EClassDelegatorError();
-				return e;
+				return new EClassDelegatorError();
 			}
 			public virtual Object CreateInstance(string message) {
-				Object e = new EClassDelegatorError(message);
-				return e;
+				return new EClassDelegatorError(message);
 			}
 			public virtual Object CreateInstance(string message, Exception innerException) {
-				Object e = new EClassDelegatorError(message, innerException);
-				return e;
+				return new EClassDelegatorError(message, innerException);
 			}
 		}
 		
@@ -277,8 +265,7 @@ namespace Borland.Delphi
 			}
 
 			public virtual Object CreateInstance() {
-				Object e = new TextFileDevice();
-				return e;
+				return new TextFileDevice();
 			}
 		}
 	}

@@ -49,8 +49,7 @@ namespace Borland.Delphi
 			}
 			
 			public virtual Object CreateInstance() {
-				Object e = new Text();
-				return e;
+				return new Text();
 			}
 		}
 		
